@@ -34,17 +34,17 @@ public class CleanUpTests
         }
     }
 
-    static string Touch(string path)
+    static string Touch(string path, string text = "")
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllText(path, "");
+        File.WriteAllText(path, text);
         return path;
     }
 
     [Fact]
     public void RemovesTheAppsStartupValueLinksShortcutAndDataButNothingElse()
     {
-        File.WriteAllText(Touch(RunValues), "<values>\n<value name=\"" + App + "\"\ntype=\"string\">x</value>\n<value name=\"Other\"\ntype=\"string\">y</value>\n</values>\n");
+        Touch(RunValues, "<values>\n<value name=\"" + App + "\"\ntype=\"string\">x</value>\n<value name=\"Other\"\ntype=\"string\">y</value>\n</values>\n");
         string[] gone = { SendTo(App + ".lnk"), SendTo(App + " Go.lnk"), StartMenu };
         foreach (var folder in new[] { "data", "mms", "icons", "contacts" })
             Touch(Under("data", App, folder, "file"));
