@@ -45,12 +45,10 @@ public class CleanUpTests
     public void RemovesTheAppsStartupValueLinksShortcutAndDataButNothingElse()
     {
         Touch(RunValues, "<values>\n<value name=\"" + App + "\"\ntype=\"string\">x</value>\n<value name=\"Other\"\ntype=\"string\">y</value>\n</values>\n");
-        string[] gone = { SendTo(App + ".lnk"), SendTo(App + " Go.lnk"), StartMenu };
+        string[] gone = { Touch(SendTo(App + ".lnk")), Touch(SendTo(App + " Go.lnk")), Touch(StartMenu) };
         foreach (var folder in new[] { "data", "mms", "icons", "contacts" })
             Touch(Under("data", App, folder, "file"));
         Touch(Under("data", App + "Go", "data", "file"));
-        foreach (var path in gone)
-            Touch(path);
         string[] kept = { Touch(SendTo("Other.lnk")), Touch(Under("data", App + "Go", "other")) };
 
         Assert.Equal(0, Run());
